@@ -1,0 +1,55 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace VellaTra
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            string runAppPath = GetRunAppPath();
+            // If the version folder or executable is missing, the launcher exits silently without
+            // starting anything.
+            if(File.Exists(runAppPath))
+            {
+                string currentPath = Path.GetDirectoryName(runAppPath);
+                string arg = JoinArgs(args);
+                // Arguments are rejoined with single spaces and no quoting, so an argument that
+                // contained spaces reaches the started program split into several; the working
+                // directory is set to the version folder.
+                Process.Start(new ProcessStartInfo() { FileName = runAppPath, WorkingDirectory = currentPath, Arguments = arg });
+            }
+        }
+        static string JoinArgs(string[] args)
+        {
+            // Null means the program is started with no arguments.
+            if(args == null || args.Length == 0)
+            {
+                return null;
+            }
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            foreach(var item in args)
+            {
+                sb.Append(item);
+                sb.Append(" ");
+            }
+            return sb.ToString();
+        }
+        /// <summary>
+        /// 获取应用程序运行路径
+        /// </summary>
+        public static string GetRunAppPath()
+        {
+            //获取应用程序根目录路径
+            var basePath = Process.GetCurrentProcess().MainModule.FileName.Replace(Process.GetCurrentProcess().MainModule.ModuleName, "");
+            //配置文件位置
+            var defaultPath = Path.Combine(basePath, "VellaTra.ini");
+            //文件版本号（最新）
+            var noweVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", defaultPath);
+            //应用程序全路径
+            var urlpath = Path.Combine(basePath, noweVersion, "velrito.exe");
+            return urlpath;
+        }
+    }
+}
