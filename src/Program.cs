@@ -14,11 +14,9 @@ namespace VellaTra
             if(File.Exists(runAppPath))
             {
                 string currentPath = Path.GetDirectoryName(runAppPath);
-                string arg = JoinArgs(args);
-                // Arguments are rejoined with single spaces and no quoting, so an argument that
-                // contained spaces reaches the started program split into several; the working
+                // Arguments are passed as a list, so each reaches the started program whole; the working
                 // directory is set to the version folder.
-                Process.Start(new ProcessStartInfo() { FileName = runAppPath, WorkingDirectory = currentPath, Arguments = arg });
+                Process.Start(new ProcessStartInfo(runAppPath, args) { WorkingDirectory = currentPath });
             }
         }
         static string JoinArgs(string[] args)

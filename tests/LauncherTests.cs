@@ -27,9 +27,9 @@ namespace VellaTra.Tests
             Assert.Equal("", Run(exe, "a b"));
             string folder = Directory.CreateDirectory(Path.Combine(dir, "2.0")).FullName;
             string app = Path.Combine(folder, "velrito.exe");
-            File.WriteAllText(app, "#!/bin/sh\necho \"$(pwd) $*\"\n");
+            File.WriteAllText(app, "#!/bin/sh\necho \"$(pwd) $# $*\"\n");
             File.SetUnixFileMode(app, (UnixFileMode)0x1ed);
-            Assert.Equal(folder + " a b", Run(exe, "a b").Trim());
+            Assert.Equal(folder + " 2 a b c", Run(exe, "a \"b c\"").Trim());
         }
 
         [Fact]
