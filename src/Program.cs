@@ -40,7 +40,7 @@ namespace VellaTra
         public static string GetRunAppPath()
         {
             //获取应用程序根目录路径
-            var basePath = Process.GetCurrentProcess().MainModule.FileName.Replace(Process.GetCurrentProcess().MainModule.ModuleName, "");
+            var basePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
             //配置文件位置
             var defaultPath = Path.Combine(basePath, "VellaTra.ini");
             //文件版本号（最新）

@@ -17,7 +17,7 @@ namespace VellaTra.Tests
         [Fact]
         public void StartsConfiguredVersionWithArguments()
         {
-            string dir = Directory.CreateTempSubdirectory().FullName;
+            string dir = Directory.CreateTempSubdirectory("VellaTra").FullName;
             foreach(var name in new[] { "VellaTra", "VellaTra.dll", "VellaTra.runtimeconfig.json" })
             {
                 File.Copy(name, Path.Combine(dir, name));
