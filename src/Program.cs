@@ -44,9 +44,9 @@ namespace VellaTra
             //配置文件位置
             var defaultPath = Path.Combine(basePath, "VellaTra.ini");
             //文件版本号（最新）
-            var noweVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", defaultPath);
+            var currentVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", defaultPath);
             //应用程序全路径
-            var urlpath = Path.Combine(basePath, noweVersion, "velrito.exe");
+            var urlpath = Path.Combine(basePath, currentVersion, "velrito.exe");
             return urlpath;
         }
     }
