@@ -46,8 +46,8 @@ namespace VellaTra
             //文件版本号（最新）
             var currentVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", defaultPath);
             //应用程序全路径
-            var urlpath = Path.Combine(basePath, currentVersion, "velrito.exe");
-            return urlpath;
+            var runAppPath = Path.Combine(basePath, currentVersion, "velrito.exe");
+            return runAppPath;
         }
     }
 }
