@@ -42,9 +42,9 @@ namespace VellaTra
             //获取应用程序根目录路径
             var basePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
             //配置文件位置
-            var defaultPath = Path.Combine(basePath, "VellaTra.ini");
+            var iniFilePath = Path.Combine(basePath, "VellaTra.ini");
             //文件版本号（最新）
-            var currentVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", defaultPath);
+            var currentVersion = OperateIniFile.ReadIniData("Common", "Version", "1.0.0.0", iniFilePath);
             //应用程序全路径
             var runAppPath = Path.Combine(basePath, currentVersion, "velrito.exe");
             return runAppPath;
