@@ -8,11 +8,11 @@ namespace VellaTra
         /// <summary>
         /// 读取INI文件中节下键的值，缺失时返回默认值
         /// </summary>
-        public static string ReadIniData(string section, string key, string noText, string iniFilePath)
+        public static string ReadIniData(string section, string key, string defaultValue, string iniFilePath)
         {
             if(!File.Exists(iniFilePath))
             {
-                return noText;
+                return defaultValue;
             }
             string current = null;
             foreach(var raw in File.ReadAllLines(iniFilePath))
@@ -29,7 +29,7 @@ namespace VellaTra
                     return line.Substring(eq + 1).Trim();
                 }
             }
-            return noText;
+            return defaultValue;
         }
     }
 }
